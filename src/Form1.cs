@@ -234,7 +234,9 @@ namespace WindowsApplication3
 		private void zeigeW()
 		{
 			SYLADEX_Soft.WaitInfo wi = new SYLADEX_Soft.WaitInfo();
-			wi.ShowDialog();
+			// Disposed when Abort ends the thread, so the window does not stay on the screen.
+			try { Application.Run(wi); }
+			finally { wi.Dispose(); }
 		}
 
 		private void menuItem12_Click_1(object sender, System.EventArgs e)

@@ -47,4 +47,62 @@ public class ProgramTests
 	{
 		using (Form1 f = new Form1()) Assert.Equal(16, f.Icon.Width);
 	}
+
+	[Fact]
+	public void ReadsGermanLoggerFileWhateverTheCulture()
+	{
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+		string fn = Datei("Datum;Niederschlag", "08.05.2006 12:01;0,2", "", "08.05.2006 12:02\t1,5");
+		WindowsApplication3.TextReader tr = new WindowsApplication3.TextReader();
+		SortedList sl = tr.Read(fn, 1);
+		Assert.Equal(fn, tr.getFileName());
+		Assert.Equal(new object[] { new DateTime(2006, 5, 8, 12, 1, 0), new DateTime(2006, 5, 8, 12, 2, 0) }, sl.Keys.Cast<object>());
+		Assert.Equal(new object[] { 0.2, 1.5 }, sl.Values.Cast<object>());
+	}
+
+	[Fact]
+	public void ChartViewerAppliesSelectionAndKeepsTotal()
+	{
+		DataManager dm = new DataManager(Reihe(100, 0.5), "regen.txt");
+		using (ChartViewer cv = new ChartViewer(dm))
+		{
+			cv.Show();
+			ComboBox[] cb = Alle(cv).OfType<ComboBox>().ToArray();
+			cb[0].SelectedIndex = 10;
+			cb[1].SelectedIndex = 19;
+			Alle(cv).OfType<Button>().Single().PerformClick();
+			string[] texte = Alle(cv).OfType<Label>().Select(l => l.Text).ToArray();
+			Assert.Contains(texte, t => t.StartsWith("Gesamt:   Summe 50 mm"));
+			Assert.Contains(texte, t => t.StartsWith("Auswahl: Summe 5 mm"));
+			Assert.Equal("regen.txt", cv.Text);
+		}
+	}
+
+	[Fact]
+	public void SelectionIncludesBothEndsAndLeavesFullRange()
+	{
+		DataManager dm = new DataManager(Reihe(6, 0.1, 0.4, 0.2, 0.3, 0.9, 0.0), "regen.txt");
+		DateTime t0 = new DateTime(2006, 5, 8);
+		dm.setMeasureIntervall(t0.AddMinutes(1), t0.AddMinutes(3));
+		Assert.Equal(3, dm.getSortedList().Count);
+		Assert.Equal("0,4 mm/Min.", dm.absMax(DataManager.SELECTED_DATAS));
+		Assert.Equal("0,2 mm/Min.", dm.absMin(DataManager.SELECTED_DATAS));
+		Assert.Equal("0,3 mm/Min.", dm.meanVal(DataManager.SELECTED_DATAS));
+		Assert.Equal("0,9 mm/Min.", dm.absMax(DataManager.ALL_DATAS));
+		Assert.Equal("0 mm/Min.", dm.absMin(DataManager.ALL_DATAS));
+		Assert.Equal(new[] { t0, t0.AddMinutes(5) }, dm.getMeasureTimeInterval());
+	}
+
+	[Fact]
+	public void TrimmedDatasSumGroupsOfLongSeries()
+	{
+		DataManager kurz = new DataManager(Reihe(1000, 1.0), "kurz.txt");
+		Assert.Equal(1000, kurz.getTrimmedDatas(kurz.getSortedList()).Count);
+
+		DataManager lang = new DataManager(Reihe(3000, 1.0), "lang.txt");
+		SortedList plot = lang.getTrimmedDatas(lang.getSortedList());
+		Assert.Equal(99, plot.Count);
+		Assert.Equal(new DateTime(2006, 5, 8).AddMinutes(30), plot.GetKey(0));
+		Assert.Equal(new PointF(0, 30), plot.GetByIndex(0));
+	}
 }

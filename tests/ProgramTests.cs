@@ -105,4 +105,18 @@ public class ProgramTests
 		Assert.Equal(new DateTime(2006, 5, 8).AddMinutes(30), plot.GetKey(0));
 		Assert.Equal(new PointF(0, 30), plot.GetByIndex(0));
 	}
+
+	[Fact]
+	public void MonthStatisticGivesOneRowPerMonth()
+	{
+		string fn = Datei("31.05.2006 23:58;0,5", "31.05.2006 23:59;1,5", "01.06.2006 00:00;0,2", "01.06.2006 00:01;0,1");
+		using (Monthstatistic ms = new Monthstatistic())
+		{
+			ms.zeigeMonate(fn);
+			ListView lv = ms.Controls.OfType<ListView>().Single();
+			Assert.Equal(2, lv.Items.Count);
+			Assert.Equal(new[] { "05.2006", "2 mm", "1,5 mm/Min." }, lv.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(3).Select(s => s.Text));
+			Assert.Equal(new[] { "06.2006", "0,3 mm", "0,2 mm/Min." }, lv.Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(3).Select(s => s.Text));
+		}
+	}
 }

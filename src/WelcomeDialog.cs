@@ -5,16 +5,22 @@ using System.Windows.Forms;
 namespace WindowsApplication3
 {
 	/// <summary>
-	/// Begrüssung, modal vor dem Hauptfenster gezeigt.
+	/// Begrüssung, modal vor dem Hauptfenster gezeigt; About zeigt sich im selben Fenster.
 	/// </summary>
 	public class WelcomeDialog : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button button1;
 
-		public WelcomeDialog()
+		public WelcomeDialog() : this("Willkommen", "Willkommen!\n\nDieses Programm liest die Daten eines Niederschlagsschreibers, zeigt sie als Diagramm und berechnet ihre Statistik.")
+		{
+		}
+
+		protected WelcomeDialog(string caption, string text)
 		{
 			InitializeComponent();
+			this.Text = caption;
+			this.label1.Text = text;
 		}
 
 		private void InitializeComponent()
@@ -27,7 +33,6 @@ namespace WindowsApplication3
 			// 
 			this.label1.Location = new System.Drawing.Point(16, 16);
 			this.label1.Size = new System.Drawing.Size(288, 80);
-			this.label1.Text = "Willkommen!\n\nDieses Programm liest die Daten eines Niederschlagsschreibers, zeigt sie als Diagramm und berechnet ihre Statistik.";
 			// 
 			// button1
 			// 
@@ -44,7 +49,6 @@ namespace WindowsApplication3
 			this.Controls.Add(this.button1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "Willkommen";
 			this.ResumeLayout(false);
 		}
 	}

@@ -60,7 +60,6 @@ namespace WindowsApplication3
 		{
 			SortedList slTemp = new SortedList();
 			// start and end must both be existing keys. The range includes end.
-			int i = slOrigin.IndexOfKey(start);
 			for (int a=slOrigin.IndexOfKey(start);a<=slOrigin.IndexOfKey(end);a++)
 			{
 				slTemp.Add(slOrigin.GetKey(a),slOrigin.GetByIndex(a));
@@ -86,7 +85,7 @@ namespace WindowsApplication3
 
 			SortedList slExportPlot = new SortedList();
 			float fTmp = 0.0f;
-			double x, y = 0.0; // precip vals 
+			double y = 0.0; // precip vals 
 
 			for (int i=0; i<slTmp.Count; i++)
 			{
@@ -154,7 +153,7 @@ namespace WindowsApplication3
 			{
 				for (int i=0; i<slIntern.Count; i++)
 				{
-					d = ((System.Drawing.PointF)slIntern.GetByIndex (i)).Y;
+					d = ((PointF)slIntern.GetByIndex (i)).Y;
 					if (d>tmp) tmp = d;
 				}
 			}
@@ -162,7 +161,7 @@ namespace WindowsApplication3
 			{
 				for (int i=0; i<slExtern.Count; i++)
 				{
-					d = ((System.Drawing.PointF)slExtern.GetByIndex (i)).Y;
+					d = ((PointF)slExtern.GetByIndex (i)).Y;
 					if (d>tmp) tmp = d;
 				}
 			}
@@ -174,7 +173,7 @@ namespace WindowsApplication3
 
 		public string summTotal(int what)
 		{
-			double d, summ = 0.0;
+			double summ = 0.0;
 
 			if (what==DataManager.ALL_DATAS)
 			{
@@ -182,8 +181,7 @@ namespace WindowsApplication3
 				for (int i=0; i<slIntern.Count; i++)
 				{
 					PointF p1 = (PointF)slIntern.GetByIndex (i);
-					Convert.ToDouble (p1.Y);
-					summ += Convert.ToDouble (p1.Y);
+					summ += p1.Y;
 				}
 				
 			}
@@ -192,8 +190,7 @@ namespace WindowsApplication3
 				for (int i=0; i<slExtern.Count; i++)
 				{
 					PointF p1 = (PointF)slExtern.GetByIndex (i);
-					Convert.ToDouble (p1.Y);
-					summ += Convert.ToDouble (p1.Y);
+					summ += p1.Y;
 				}
 
 			}
@@ -214,8 +211,7 @@ namespace WindowsApplication3
 				for (int i=0; i<slIntern.Count; i++)
 				{
 					PointF p1 = (PointF)slIntern.GetByIndex (i);
-					d = Convert.ToDouble (p1.Y);
-					d = Convert.ToDouble (p1.Y);
+					d = p1.Y;
 					if (d<tmp) tmp = d;
 
 				}
@@ -225,7 +221,7 @@ namespace WindowsApplication3
 
 				for (int i=0; i<slExtern.Count; i++)
 				{
-					d = Convert.ToDouble (((PointF)slExtern.GetByIndex (i)).Y);
+					d = ((PointF)slExtern.GetByIndex (i)).Y;
 					if (d<tmp) tmp = d;
 				}
 
@@ -243,7 +239,6 @@ namespace WindowsApplication3
 		public string meanVal(int what)
 		{
 			PointF p1;
-			p1 = new PointF();
 
 			double d;
 			double mean = 0.0;
@@ -253,7 +248,7 @@ namespace WindowsApplication3
 				for (int i=0; i<slIntern.Count; i++)
 				{
 					p1 = (PointF)slIntern.GetByIndex (i);
-					d = Convert.ToDouble (p1.Y);
+					d = p1.Y;
 					mean += d;
 					anz ++;
 				}
@@ -273,7 +268,7 @@ namespace WindowsApplication3
 				for (int i=0; i<slExtern.Count; i++)
 				{
 					p1 = (PointF)slExtern.GetByIndex (i);
-					d = Convert.ToDouble (p1.Y);
+					d = p1.Y;
 					mean += d;
 					anz++;
 				}

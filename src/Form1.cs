@@ -51,7 +51,7 @@ namespace WindowsApplication3
 		{
 			if( disposing )
 			{
-				(components as System.IDisposable)?.Dispose();
+				if (components != null) components.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -241,7 +241,7 @@ namespace WindowsApplication3
 
 		private void menuItem12_Click_1(object sender, System.EventArgs e)
 		{
-			SortedList da = new SortedList();
+			SortedList da;
 			TextReader tr  = new TextReader();
 
 
